@@ -1,0 +1,5 @@
+// Stand-in for the multiplayer network behind MultiplayerController; one local player, the master.
+public static class GameNetwork
+{
+    public static bool IsMasterClient => true;
+}

@@ -1,0 +1,43 @@
+// Stand-in for the Unity engine's Input and KeyCode (state set by the host); a plain stand-in, not the engine itself.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum KeyCode
+    {
+        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
+        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        Delete = 127, UpArrow = 273, DownArrow, RightArrow, LeftArrow,
+        RightShift = 303, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
+        Mouse0 = 323, Mouse1, Mouse2
+    }
+
+    public static class Input
+    {
+        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
+        static bool mouseDown, mousePressed;
+
+        public static Vector3 mousePosition { get; private set; }
+        public static bool GetKey(KeyCode key) => key == KeyCode.Mouse0 ? mouseDown : held.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => key == KeyCode.Mouse0 ? mousePressed : down.Contains(key);
+        public static bool GetMouseButton(int button) => button == 0 && mouseDown;
+        public static bool GetMouseButtonDown(int button) => button == 0 && mousePressed;
+
+        // STAND-IN: the host sets the input state; "down" lasts until the end of the next frame.
+        public static void SetKey(KeyCode key, bool isHeld)
+        {
+            if (!isHeld) held.Remove(key);
+            else if (held.Add(key)) down.Add(key);
+        }
+        public static void SetMouse(Vector3 screenPos, bool isDown)
+        {
+            mousePosition = screenPos;
+            if (isDown && !mouseDown) mousePressed = true;
+            mouseDown = isDown;
+        }
+
+        internal static void EndFrame() { down.Clear(); mousePressed = false; }
+        internal static void Reset() { held.Clear(); EndFrame(); mouseDown = false; mousePosition = Vector3.zero; }
+    }
+}
