@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class BearAIController : TroopAIController
+public class BearAIController : TroopAIController, MaleeAIController, SoldierAIController
 {
 	public bool TestMode;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class CommandoAIController : TroopAIController
+public class CommandoAIController : TroopAIController, MaleeAIController, SoldierAIController
 {
     public bool TestMode;
     private int troopid;

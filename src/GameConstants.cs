@@ -231,7 +231,7 @@ public class GameConstants
     /// </summary>
     public enum EpisodeUnlockType
     {
-        Open = 0, InappBased = 1
+        Open = 0, InappBased = 1, TimeOut = 2
     }
 
     /// <summary>

@@ -398,6 +398,7 @@ public class GunItem : MonoBehaviour {
 			INAPPINFO.SetActive (true);
 				SelectBtn.gameObject.SetActive (false);
 		} else {
+				SelectBtn.SetActive (true);
 				if (GameConstants.PLAYER_DATA.SelectedGun == info.troop_type) {
 						SelectBtn.GetComponentInChildren<Text> ().text = "SELECTED";
 						SelectBtn.GetComponent<Image> ().sprite = SelectedBtnSprite [1];

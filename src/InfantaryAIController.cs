@@ -6,7 +6,7 @@ using System.Collections;
 /// AI for a foot soldier: approaches until within LimitDistanse, then fires in bursts; with no
 /// target it stops and searches again.
 /// </summary>
-public class InfantaryAIController : TroopAIController {
+public class InfantaryAIController : TroopAIController, SoldierAIController {
 
 
 	public bool TestMode = false;

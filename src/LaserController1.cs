@@ -16,10 +16,8 @@ public class LaserController1 : MonoBehaviour
 
 
     // Use this for initialization
-    void OnEnabe()
+    void OnEnable()
 	{
-		// OnEnabe is not a Unity message name, so Unity never calls it and SetValues runs only
-		// when called explicitly.
 		SetValues(bullet_type);
     }
 

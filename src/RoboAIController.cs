@@ -5,7 +5,7 @@ using System.Collections;
 /// <summary>
 /// AI for a robot: jumps once when close, fires while running, and shoots in bursts when in range.
 /// </summary>
-public class RoboAIController : TroopAIController {
+public class RoboAIController : TroopAIController, MaleeAIController, SoldierAIController {
 
 
 	public bool TestMode = false;

@@ -6,7 +6,7 @@ using System.Collections;
 /// AI for a melee fighter: closes in and swings a sword, with a randomly chosen attack move each
 /// swing.
 /// </summary>
-public class TarzanAIController : TroopAIController {
+public class TarzanAIController : TroopAIController, MaleeAIController, SoldierAIController {
 
 
 	public bool TestMode = false;

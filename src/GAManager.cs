@@ -1,0 +1,6 @@
+public class GAManager : SingeltonBase<GAManager> {
+
+	public void LogDesignEvent(string eventName) {
+		AnalyticsService.LogDesignEvent(eventName);
+	}
+}

@@ -1,0 +1,4 @@
+/// <summary>The lightning gun's ball (LightningBoltController): an arc to its target.</summary>
+public class MagicBallDamage : BallisticShot
+{
+}

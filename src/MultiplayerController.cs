@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MultiplayerController : MonoBehaviour {
+
+	public bool IsMasterClient() {
+		return GameNetwork.IsMasterClient;
+	}
+}
