@@ -87,7 +87,8 @@ public static class Host
 		foreach (Component c in go.GetComponents<Component>())
 		{
 			MethodInfo m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
-				.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+				.Where(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1))
+				.OrderBy(x => arg != null && bool.TryParse(arg, out _) != (x.GetParameters()[0].ParameterType == typeof(bool))).FirstOrDefault();
 			if (m == null) continue;
 			object[] args = arg == null ? new object[0] : new[] { Parse(arg, m.GetParameters()[0].ParameterType) };
 			m.Invoke(c, args);
@@ -130,6 +131,12 @@ public static class Host
 		output.WriteLine("  position " + V(t.position) + " rotation " + V(t.eulerAngles) + " scale " + V(t.localScale));
 		foreach (Animator a in go.GetComponents<Animator>())
 			output.WriteLine("  animator " + (a.ParameterValues.Count == 0 ? "(no parameters set)" : string.Join(" ", a.ParameterValues.Select(p => p.Key + "=" + Convert.ToString(p.Value, inv)))));
+		foreach (RawImage r in go.GetComponents<RawImage>())
+			output.WriteLine("  texture " + (r.texture ? r.texture.name : "none"));
+		foreach (Image i in go.GetComponents<Image>())
+			output.WriteLine("  image " + (i.sprite ? i.sprite.name : "-") + " color (" + F(i.color.r) + ", " + F(i.color.g) + ", " + F(i.color.b) + ", " + F(i.color.a) + ") fill " + F(i.fillAmount));
+		foreach (Slider s in go.GetComponents<Slider>())
+			output.WriteLine("  slider " + F(s.value) + " of " + F(s.maxValue));
 		foreach (Transform child in go.GetComponentsInChildren<Transform>(true))
 			foreach (string text in Texts(child.gameObject, false))
 				output.WriteLine("  " + text + (child.gameObject.activeInHierarchy ? "" : " (hidden)"));
