@@ -5,7 +5,7 @@
 using System;
 using UnityEngine;
 
-public enum LeanTweenType { notUsed, linear, easeInOutSine }
+public enum LeanTweenType { linear, easeInOutSine }
 
 public static class LeanTween
 {

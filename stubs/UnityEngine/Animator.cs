@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public class Animator : Behaviour
     {
-        sealed class StateEvent { public string parameter; public int? value; public string message; public object arg; }
+        sealed class StateEvent { public string parameter; public string message; public object arg; }
 
         readonly List<StateEvent> stateEvents = new List<StateEvent>();
         [NonSerialized] readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
@@ -16,22 +16,16 @@ namespace UnityEngine
         // STAND-IN EXTRA: each SetBool(boolParameter, true) sends message (with arg if given) to this object on the next frame.
         public void AddStateEvent(string boolParameter, string message, object arg = null) =>
             stateEvents.Add(new StateEvent { parameter = boolParameter, message = message, arg = arg });
-        // STAND-IN EXTRA: the same for each SetInteger(intParameter, value).
-        public void AddStateEvent(string intParameter, int value, string message, object arg = null) =>
-            stateEvents.Add(new StateEvent { parameter = intParameter, value = value, message = message, arg = arg });
 
-        void Queue(string parameter, int? value)
+        void Queue(string parameter)
         {
             foreach (StateEvent e in stateEvents)
-                if (e.parameter == parameter && e.value == value) Engine.animatorEvents.Add((this, Time.frameCount + 1, e.message, e.arg));
+                if (e.parameter == parameter) Engine.animatorEvents.Add((this, Time.frameCount + 1, e.message, e.arg));
         }
 
-        public void SetBool(string name, bool value) { parameters[name] = value; if (value) Queue(name, null); }
+        public void SetBool(string name, bool value) { parameters[name] = value; if (value) Queue(name); }
         public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && v is bool b && b;
-        public void SetInteger(string name, int value) { parameters[name] = value; Queue(name, value); }
-        public int GetInteger(string name) => parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
+        public void SetInteger(string name, int value) { parameters[name] = value; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
-        public float GetFloat(string name) => parameters.TryGetValue(name, out object v) && v is float f ? f : 0f;
-        public void SetTrigger(string name) { parameters[name] = true; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's assets and inspector attributes (ScriptableObject, TextAsset, Resources, Range, SerializeField...); a plain stand-in, not the engine itself.
+// Stand-in for the Unity engine's assets and inspector attributes (ScriptableObject, TextAsset, Resources, Range, SerializeField, Space); a plain stand-in, not the engine itself.
 using System;
 using System.IO;
 
@@ -30,8 +30,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class RangeAttribute : Attribute
     {
-        public readonly float min, max;
-        public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
+        public RangeAttribute(float min, float max) { }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -40,22 +39,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public sealed class SpaceAttribute : Attribute
     {
-        public readonly float height;
-        public SpaceAttribute() { height = 8f; }
-        public SpaceAttribute(float height) { this.height = height; }
-    }
-
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public sealed class HeaderAttribute : Attribute
-    {
-        public readonly string header;
-        public HeaderAttribute(string header) { this.header = header; }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class TooltipAttribute : Attribute
-    {
-        public readonly string tooltip;
-        public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
+        public SpaceAttribute(float height) { }
     }
 }

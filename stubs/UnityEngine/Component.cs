@@ -11,7 +11,7 @@ namespace UnityEngine
         public GameObject gameObject { get => go; internal set => go = value; }
         public Transform transform => go.transform;
         public override string name { get => go.name; set => go.name = value; }
-        public string tag { get => go.tag; set => go.tag = value; }
+        public string tag { get => go.tag; }
         public bool CompareTag(string t) => go.tag == t;
 
         public T GetComponent<T>()
@@ -57,7 +57,6 @@ namespace UnityEngine
             }
             return default;
         }
-        public void SendMessage(string methodName, object value = null) => go.SendMessage(methodName, value);
     }
 
     public class Behaviour : Component
@@ -68,7 +67,6 @@ namespace UnityEngine
             get => enabledField;
             set { if (enabledField == value) return; enabledField = value; (this as MonoBehaviour)?.Sync(); }
         }
-        public bool isActiveAndEnabled => enabledField && go.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -104,11 +102,6 @@ namespace UnityEngine
             if (!co.done) Engine.coroutines.Add(co);
             return co;
         }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine co in Engine.coroutines) if (co.owner == this && co.root == routine) co.done = true;
-        }
         public void StopAllCoroutines()
         {
             foreach (Coroutine co in Engine.coroutines) if (co.owner == this) co.done = true;
@@ -116,9 +109,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.InvokeCall { owner = this, method = methodName, due = Time.time + time, rate = -1f });
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.invokes.Add(new Engine.InvokeCall { owner = this, method = methodName, due = Time.time + time, rate = repeatRate });
-        public void CancelInvoke() { foreach (Engine.InvokeCall c in Engine.invokes) if (c.owner == this) c.cancelled = true; }
         public void CancelInvoke(string methodName) { foreach (Engine.InvokeCall c in Engine.invokes) if (c.owner == this && c.method == methodName) c.cancelled = true; }
-        public bool IsInvoking(string methodName) => Engine.invokes.Exists(c => c.owner == this && c.method == methodName && !c.cancelled);
 
     }
 
@@ -133,14 +124,13 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly IEnumerator root;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         int waitFrame;
         float waitUntil;
         Coroutine waitFor;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; root = routine; stack.Push(routine); }
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
 
         internal bool Ready => !done && Time.frameCount > waitFrame && Time.time + Time.Epsilon >= waitUntil && (waitFor == null || waitFor.done);
 

@@ -64,7 +64,6 @@ namespace UnityEngine
             GUI.Labels.Clear();
             foreach (MonoBehaviour mb in Behaviours()) if (mb.live && mb.started) Call(mb, "OnGUI");
             foreach (var d in destroys.FindAll(d => d.due <= Time.time + Time.Epsilon)) { destroys.Remove(d); DestroyNow(d.obj); }
-            Input.EndFrame();
         }
 
         static List<MonoBehaviour> Behaviours()
@@ -79,7 +78,7 @@ namespace UnityEngine
             string name = pendingScene;
             pendingScene = null;
             foreach (GameObject g in objects.ToArray())
-                if (!g.destroyed && !g.IsAsset && !g.dontDestroy && g.transform.parent == null) DestroyNow(g);
+                if (!g.destroyed && !g.IsAsset && g.transform.parent == null) DestroyNow(g);
             activeScene = name;
             Time.timeSinceLevelLoad = 0f;
             scenes[name]();

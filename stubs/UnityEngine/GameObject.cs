@@ -7,10 +7,9 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool activeSelfField = true, dontDestroy, assetSelf;
+        internal bool activeSelfField = true, assetSelf;
         readonly Transform trans;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -55,7 +54,6 @@ namespace UnityEngine
         public T[] GetComponents<T>() => trans.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => trans.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => trans.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => trans.GetComponentInParent<T>();
 
         public void SendMessage(string methodName, object value = null)
         {
@@ -68,17 +66,6 @@ namespace UnityEngine
         {
             foreach (GameObject g in Engine.ActiveObjects()) if (g.name == name) return g;
             return null;
-        }
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (GameObject g in Engine.ActiveObjects()) if (g.tag == tag) return g;
-            return null;
-        }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> r = new List<GameObject>();
-            foreach (GameObject g in Engine.ActiveObjects()) if (g.tag == tag) r.Add(g);
-            return r.ToArray();
         }
     }
 }

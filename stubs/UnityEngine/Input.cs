@@ -15,29 +15,25 @@ namespace UnityEngine
 
     public static class Input
     {
-        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
-        static bool mouseDown, mousePressed;
+        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        static bool mouseDown;
 
         public static Vector3 mousePosition { get; private set; }
         public static bool GetKey(KeyCode key) => key == KeyCode.Mouse0 ? mouseDown : held.Contains(key);
-        public static bool GetKeyDown(KeyCode key) => key == KeyCode.Mouse0 ? mousePressed : down.Contains(key);
         public static bool GetMouseButton(int button) => button == 0 && mouseDown;
-        public static bool GetMouseButtonDown(int button) => button == 0 && mousePressed;
 
-        // STAND-IN: the host sets the input state; "down" lasts until the end of the next frame.
+        // STAND-IN: the host sets the input state.
         public static void SetKey(KeyCode key, bool isHeld)
         {
             if (!isHeld) held.Remove(key);
-            else if (held.Add(key)) down.Add(key);
+            else held.Add(key);
         }
         public static void SetMouse(Vector3 screenPos, bool isDown)
         {
             mousePosition = screenPos;
-            if (isDown && !mouseDown) mousePressed = true;
             mouseDown = isDown;
         }
 
-        internal static void EndFrame() { down.Clear(); mousePressed = false; }
-        internal static void Reset() { held.Clear(); EndFrame(); mouseDown = false; mousePosition = Vector3.zero; }
+        internal static void Reset() { held.Clear(); mouseDown = false; mousePosition = Vector3.zero; }
     }
 }

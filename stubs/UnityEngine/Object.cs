@@ -27,22 +27,11 @@ namespace UnityEngine
         public override string ToString() => name + " (" + GetType().FullName + ")";
         internal static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
 
-        public static Object Instantiate(Object original) => Clone(original, null, false, default, default);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, null, true, position, rotation);
-        public static Object Instantiate(Object original, Transform parent) => Clone(original, parent, false, default, default);
-        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, false, default, default);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, null, true, position, rotation);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, false, default, default);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, position, rotation);
 
         public static void Destroy(Object obj, float t = 0f)
         {
             if (!IsNull(obj)) Engine.destroys.Add((obj, Time.time + t));
-        }
-
-        public static void DontDestroyOnLoad(Object target)
-        {
-            GameObject g = target as GameObject ?? (target as Component)?.gameObject;
-            if (!IsNull(g)) g.transform.root.gameObject.dontDestroy = true;
         }
 
         public static T FindObjectOfType<T>() where T : Object
@@ -66,7 +55,7 @@ namespace UnityEngine
         }
 
         // Instantiate: clones the whole tree of the original's GameObject, re-points references inside it.
-        static Object Clone(Object original, Transform parent, bool posed, Vector3 pos, Quaternion rot)
+        static Object Clone(Object original, Vector3 pos, Quaternion rot)
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject src = original as GameObject ?? (original as Component)?.gameObject;
@@ -84,9 +73,7 @@ namespace UnityEngine
             root.name = src.name + "(Clone)";
             foreach ((Component s, Component d) in pairs) CopyFields(s, d, map, s.GetType());
             Transform rt = root.transform;
-            if (parent != null) rt.Attach(parent);
-            else if (posed) { rt.localPosition = pos; rt.localRotation = rot; }
-            else { rt.localPosition = src.transform.position; rt.localRotation = src.transform.rotation; }
+            rt.localPosition = pos; rt.localRotation = rot;
             Engine.SyncTree(root);
             return (Object)map[original];
         }

@@ -1,14 +1,12 @@
-// Stand-in for the Unity engine's physics (Physics, colliders, Rigidbody, ConstantForce, Ray,
-// RaycastHit); not the engine itself. A plain fixed step: forces and velocities integrate, trigger
-// overlaps of world-axis boxes and spheres (swept for moving bodies) are sent as OnTriggerEnter,
-// raycasts hit solid colliders. No collision response between solid colliders.
+// Stand-in for the Unity engine's physics (Physics, colliders, Rigidbody, ConstantForce, Ray, RaycastHit); not the engine itself.
+// A plain fixed step: forces and velocities integrate, trigger overlaps of world-axis boxes and
+// spheres (swept for moving bodies) are sent as OnTriggerEnter, raycasts hit solid colliders. No
+// collision response between solid colliders.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
-
     [Flags]
     public enum RigidbodyConstraints
     {
@@ -22,32 +20,16 @@ namespace UnityEngine
         public Vector3 origin;
         private Vector3 dir;
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; dir = direction.normalized; }
-        public Vector3 direction { get { return dir; } set { dir = value.normalized; } }
+        public Vector3 direction { get { return dir; } }
     }
 
     public struct RaycastHit
     {
         public Vector3 point;
-        public Vector3 normal;
         public float distance;
         public Collider collider;
         public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
         public Transform transform { get { Rigidbody rb = rigidbody; return rb != null ? rb.transform : collider != null ? collider.transform : null; } }
-    }
-
-    public struct Bounds
-    {
-        public Vector3 center;
-        public Vector3 extents;
-        public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
-        public Vector3 size { get { return extents * 2f; } }
-        public Vector3 min { get { return center - extents; } }
-        public Vector3 max { get { return center + extents; } }
-        public bool Contains(Vector3 p)
-        {
-            Vector3 d = p - center;
-            return Math.Abs(d.x) <= extents.x && Math.Abs(d.y) <= extents.y && Math.Abs(d.z) <= extents.z;
-        }
     }
 
     public class Collider : Component
@@ -55,8 +37,6 @@ namespace UnityEngine
         public bool enabled = true;
         public bool isTrigger;
         public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
-        // World-space box around the shape (rotation ignored).
-        public Bounds bounds { get { return new Bounds(WorldCenter(), HalfExtents() * 2f); } }
         internal virtual Vector3 LocalCenter { get { return Vector3.zero; } }
         internal virtual Vector3 HalfExtents() { return Vector3.zero; }
         internal virtual float Radius() { return -1f; } // < 0: a box
@@ -99,17 +79,10 @@ namespace UnityEngine
         public float drag;
         public RigidbodyConstraints constraints;
         internal Vector3 accel = Vector3.zero;   // applied as accel * dt at the next step
-        internal Vector3 deltaV = Vector3.zero;  // applied whole at the next step
 
-        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
+        public void AddForce(Vector3 force)
         {
-            switch (mode)
-            {
-                case ForceMode.Force: accel += force / mass; break;
-                case ForceMode.Acceleration: accel += force; break;
-                case ForceMode.Impulse: deltaV += force / mass; break;
-                default: deltaV += force; break;
-            }
+            accel += force / mass;
         }
 
         internal bool Frozen(RigidbodyConstraints c) { return (constraints & c) != 0; }
@@ -127,10 +100,9 @@ namespace UnityEngine
         static readonly HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-        public static void IgnoreCollision(Collider a, Collider b, bool ignore = true)
+        public static void IgnoreCollision(Collider a, Collider b)
         {
-            if (ignore) { ignored.Add((a, b)); ignored.Add((b, a)); }
-            else { ignored.Remove((a, b)); ignored.Remove((b, a)); }
+            ignored.Add((a, b)); ignored.Add((b, a));
         }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity)
@@ -138,11 +110,6 @@ namespace UnityEngine
             List<RaycastHit> hits = Cast(ray, maxDistance);
             hitInfo = hits.Count > 0 ? hits[0] : default(RaycastHit);
             return hits.Count > 0;
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity)
-        {
-            return Raycast(new Ray(origin, direction), out hitInfo, maxDistance);
         }
 
         public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity)
@@ -160,14 +127,12 @@ namespace UnityEngine
                 if (!c.Live || c.isTrigger) continue;
                 Vector3 ctr = c.WorldCenter();
                 float r = c.Radius(), t;
-                Vector3 n;
                 if (r >= 0f)
                 {
                     Vector3 m = o - ctr;
                     float b = Vector3.Dot(m, d), q = Vector3.Dot(m, m) - r * r, disc = b * b - q;
                     if (q <= 0f || b > 0f || disc < 0f) continue;
                     t = -b - (float)Math.Sqrt(disc);
-                    n = (o + d * t - ctr) / r;
                 }
                 else
                 {
@@ -187,11 +152,9 @@ namespace UnityEngine
                     }
                     if (miss || axis < 0 || tEnter < 0f) continue;
                     t = tEnter;
-                    float sign = dc[axis] > 0f ? -1f : 1f;
-                    n = new Vector3(axis == 0 ? sign : 0f, axis == 1 ? sign : 0f, axis == 2 ? sign : 0f);
                 }
                 if (t > maxDistance) continue;
-                hits.Add(new RaycastHit { point = o + d * t, normal = n, distance = t, collider = c });
+                hits.Add(new RaycastHit { point = o + d * t, distance = t, collider = c });
             }
             hits.Sort((a, b) => a.distance.CompareTo(b.distance));
             return hits;
@@ -202,7 +165,7 @@ namespace UnityEngine
         {
             var mine = new HashSet<Collider>(go.GetComponentsInChildren<Collider>(true));
             touching.RemoveWhere(p => mine.Contains(p.Item1) || mine.Contains(p.Item2));
-            foreach (Rigidbody rb in go.GetComponentsInChildren<Rigidbody>(true)) { rb.accel = Vector3.zero; rb.deltaV = Vector3.zero; }
+            foreach (Rigidbody rb in go.GetComponentsInChildren<Rigidbody>(true)) { rb.accel = Vector3.zero; }
         }
 
         internal static void Step(float dt)
@@ -212,13 +175,13 @@ namespace UnityEngine
             foreach (Rigidbody rb in Object.FindObjectsOfType<Rigidbody>())
             {
                 if (!rb.gameObject.activeInHierarchy) continue;
-                if (rb.isKinematic) { rb.accel = rb.deltaV = Vector3.zero; continue; }
+                if (rb.isKinematic) { rb.accel = Vector3.zero; continue; }
                 Vector3 a = rb.accel;
                 ConstantForce cf = rb.GetComponent<ConstantForce>();
                 if (cf != null && cf.enabled) a += (cf.force + rb.transform.rotation * cf.relativeForce) / rb.mass;
                 if (rb.useGravity) a += gravity;
-                Vector3 v = rb.velocity + a * dt + rb.deltaV;
-                rb.accel = rb.deltaV = Vector3.zero;
+                Vector3 v = rb.velocity + a * dt;
+                rb.accel = Vector3.zero;
                 if (rb.drag > 0f) v *= Math.Max(0f, 1f - rb.drag * dt);
                 if (rb.Frozen(RigidbodyConstraints.FreezePositionX)) v.x = 0f;
                 if (rb.Frozen(RigidbodyConstraints.FreezePositionY)) v.y = 0f;

@@ -13,7 +13,6 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         public Material sharedMaterial;
         [NonSerialized] bool ownMaterial;
         // Like the engine: the first read of material gives this renderer its own copy of the shared one.
@@ -37,12 +36,11 @@ namespace UnityEngine
 
     public class Texture : Object
     {
-        public int width, height;
     }
 
     public class Texture2D : Texture
     {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height) { }
     }
 
     public class Sprite : Object { }
@@ -50,25 +48,21 @@ namespace UnityEngine
     public class TextMesh : Component
     {
         public string text = "";
-        public Color color = Color.white;
     }
 
     public class GUIText : Behaviour
     {
         public string text = "";
-        public Color color = Color.white;
     }
 
     public class GUIStyle
     {
-        public int fontSize;
     }
 
     public static class GUI
     {
         // STAND-IN: the labels drawn in the last OnGUI pass.
         public static readonly List<string> Labels = new List<string>();
-        public static void Label(Rect position, string text) => Labels.Add(text);
         public static void Label(Rect position, string text, GUIStyle style) => Labels.Add(text);
     }
 }
