@@ -83,7 +83,7 @@ public static class GameplayScene
 		Special("EnemySpecial", Enemy, -18, 1, roots);
 
 		Root("TroopSpawner", roots).AddComponent<TroopSpawner>();
-		MenusScene.AddSoundManager(Root("SoundManager", roots));
+		AddSoundManager(Root("SoundManager", roots));
 
 		GameObject fps = Root("FPS", roots);
 		fps.AddComponent<FPSScript>().textStyle = new GUIStyle();
@@ -168,7 +168,7 @@ public static class GameplayScene
 
 	// A unit root (inactive until the scene is wired): its side's tag and facing, controller, AI,
 	// health, solid collider, Rigidbody without gravity, Animator, AudioSource, TargetPoint,
-	// weapon system, shadow and body renderers, and the catalogue entry it is.
+	// weapon system, body renderer, and the catalogue entry it is.
 	static GameObject Unit<TC, TAI>(string name, string side, float x, int category, int type, List<GameObject> roots, out TC troop, out Animator animator)
 		where TC : TroopController where TAI : TroopAIController
 	{
@@ -322,8 +322,9 @@ public static class GameplayScene
 		GameObject go = Asset(name);
 		Trigger(go, 0.5f);
 		go.AddComponent<T>();
-		Obj("Projectile", go.transform).AddComponent<Projectile>();
-		go.transform.Find("Projectile").gameObject.AddComponent<MeshRenderer>();
+		GameObject body = Obj("Projectile", go.transform);
+		body.AddComponent<Projectile>();
+		body.AddComponent<MeshRenderer>();
 		return go;
 	}
 

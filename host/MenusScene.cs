@@ -50,28 +50,6 @@ public static class MenusScene
 			root.SetActive(true);
 	}
 
-	// The sound manager with blank placeholder clips: the six menu sounds and, per category, four
-	// troops' walk/attack/hit/death clips. The Gameplay scene can use it too.
-	public static SoundManagerScript AddSoundManager(GameObject go)
-	{
-		go.tag = GameConstants.TAGS.TAG_SOUNDMANAGER;
-		go.AddComponent<AudioSource>();
-		SoundManagerScript sound = go.AddComponent<SoundManagerScript>();
-		sound.MiscellaneousClips = Clips("Misc", 6);
-		sound.CategoryClips = new SoundManagerScript.TroopClips[7];
-		for (int c = 0; c < 7; c++)
-			sound.CategoryClips[c] = new SoundManagerScript.TroopClips { Walk = Clips("Walk", 4), Attack = Clips("Attack", 4), HitImpact = Clips("Hit", 4), Death = Clips("Death", 4) };
-		return sound;
-	}
-
-	static AudioClip[] Clips(string name, int count)
-	{
-		AudioClip[] clips = new AudioClip[count];
-		for (int i = 0; i < count; i++)
-			clips[i] = new AudioClip(name + i);
-		return clips;
-	}
-
 	static GameObject GunShop(Transform parent, out GunsScreenController shop)
 	{
 		GameObject panel = Obj("GunsMenu", parent, false);

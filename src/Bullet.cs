@@ -1,18 +1,16 @@
 using UnityEngine;
 
 /// <summary>Pooled bullet of LaserController1: back to the pool on a hit, on the ground or after its lifetime.</summary>
-public class Bullet : Shot
-{
-    public float lifeTime = 3f;
+public class Bullet : Shot {
 
-    void OnEnable()
-    {
-        Invoke("End", lifeTime);
-    }
+	public float lifeTime = 3f;
 
-    protected override void End()
-    {
-        CancelInvoke("End");
-        PoolingSystem.DestroyAPS(gameObject);
-    }
+	void OnEnable() {
+		Invoke("End", lifeTime);
+	}
+
+	protected override void End() {
+		CancelInvoke("End");
+		PoolingSystem.DestroyAPS(gameObject);
+	}
 }

@@ -1,4 +1,3 @@
 /// <summary>Arrow or bomb (LightningBoltController, CarpetBombingController): an arc to its target.</summary>
-public class ProjectileDamage : BallisticShot
-{
+public class ProjectileDamage : BallisticShot {
 }

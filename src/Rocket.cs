@@ -1,12 +1,11 @@
 using UnityEngine;
 
 /// <summary>Rocket of BaseCannonController: destroyed on a hit, on the ground or after its lifetime.</summary>
-public class Rocket : Shot
-{
-    public float lifeTime = 5f;
+public class Rocket : Shot {
 
-    void Start()
-    {
-        Destroy(gameObject, lifeTime);
-    }
+	public float lifeTime = 5f;
+
+	void Start() {
+		Destroy(gameObject, lifeTime);
+	}
 }

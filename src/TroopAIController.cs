@@ -23,10 +23,9 @@ public abstract class TroopAIController : MonoBehaviour {
 
 	TroopController target;
 
+	// Each AI's own Start sets troop and info after calling this.
 	protected void Start() {
 		weaponSystem = GetComponent<WeaponSystem>();
-		troop = GetComponent<TroopController>();
-		info = troop.info;
 	}
 
 	void Update() {

@@ -25,7 +25,7 @@ public class TroopSpawner : MonoBehaviour {
 			ai.EnableAI();
 		}
 		BaseCannonFire turret = FindObjectOfType<BaseCannonFire>();
-		turret.SetTroopInfo(CommonMethods.GetDefaultTroopInfo(7, GameConstants.PLAYER_DATA.SelectedGun));
+		turret.SetTroopInfo(CommonMethods.GetDefaultTroopInfo((int)GameConstants.TroopCategoryType.Category7, GameConstants.PLAYER_DATA.SelectedGun));
 		turret.setgunModels();
 	}
 }
