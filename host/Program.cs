@@ -134,7 +134,7 @@ public static class Host
 		foreach (RawImage r in go.GetComponents<RawImage>())
 			output.WriteLine("  texture " + (r.texture ? r.texture.name : "none"));
 		foreach (Image i in go.GetComponents<Image>())
-			output.WriteLine("  image " + (i.sprite ? i.sprite.name : "-") + " color (" + F(i.color.r) + ", " + F(i.color.g) + ", " + F(i.color.b) + ", " + F(i.color.a) + ") fill " + F(i.fillAmount));
+			output.WriteLine("  image " + (i.sprite ? i.sprite.name : "-") + " color (" + F(i.color.r) + ", " + F(i.color.g) + ", " + F(i.color.b) + ", " + F(i.color.a) + ") fill " + F(i.fillAmount) + (i.enabled ? "" : " (hidden)"));
 		foreach (Slider s in go.GetComponents<Slider>())
 			output.WriteLine("  slider " + F(s.value) + " of " + F(s.maxValue));
 		foreach (Transform child in go.GetComponentsInChildren<Transform>(true))

@@ -260,9 +260,9 @@ public class BaseCannonFire : TroopController
 		}
 		isFiring = true;
 		OnFirePressedEvent();
-		// With under one round, this press reloads instead of firing and releases a held button.
-		// The fire event is still raised first.
-		if (Ammo < 1f)
+		// With under one round, or while a reload runs, this press reloads instead of firing and
+		// releases a held button. The fire event is still raised first.
+		if (Ammo < 1f || isReloading)
 		{
 			StartCoroutine(Reload());
 			isFiring = false;

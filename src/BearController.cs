@@ -58,6 +58,7 @@ public class BearController : TroopController {
     /// </summary>
     void SetShadowColor(bool isPlayer) {
         if(ShadowRenderer) { 
+            ShadowRenderer.gameObject.SetActive(true);
             if(isPlayer) {
                Color c = Color.green;
                c.a = 0.2f;

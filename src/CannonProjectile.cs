@@ -25,7 +25,7 @@ public class CannonProjectile : MonoBehaviour
 		
 	}
 
-    private void Start()
+    private void OnEnable()
     {
         Invoke("KillObject", TimeOut);
     }
@@ -74,9 +74,9 @@ public class CannonProjectile : MonoBehaviour
 	{
 		if (HitEffect)
 		{
-			// Unparented so the effect stays in place when the projectile is pooled.
-			HitEffect.transform.parent = null;
-			HitEffect.SetActive(true);
+			// A copy is left in place, so the effect stays when the projectile is pooled and the
+			// next impact has its own.
+			Instantiate(HitEffect, HitEffect.transform.position, HitEffect.transform.rotation).SetActive(true);
 			Invoke("KillObject", 1f);
 		}
 	}

@@ -34,6 +34,7 @@ public class CommandoController : TroopController
     {
         if (ShadowRenderer)
         {
+            ShadowRenderer.gameObject.SetActive(true);
             if (isPlayer)
             {
                 // Alpha 0.2 keeps the team shadow faint: green for the player, red for the enemy.

@@ -428,7 +428,7 @@ public class GameConstants
             new float[] { 50, 60, 75, 95, 120, 150, 185, 225, 270, 320, 375, 435, 500, 570, 645, 700, 780, 860, 940, 1020 };
 
         public static float[] C2T1_attackrate_upgrade_values =
-            new float[] { 4.5f, 4.3f, 4.1f, 3.9f, 3.7f, 3.5f, 3.3f, 3.1f, 2.8f, 2.5f, 2.7f, 2.65f, 2.6f, 2.55f, 2.5f, 2.5f, 2.5f, 2.5f, 2.5f, 2.5f };
+            new float[] { 4.5f, 4.3f, 4.1f, 3.9f, 3.7f, 3.5f, 3.3f, 3.1f, 2.8f, 2.75f, 2.7f, 2.65f, 2.6f, 2.55f, 2.5f, 2.5f, 2.5f, 2.5f, 2.5f, 2.5f };
 
         public static float[] C2T1_accuracy_upgrade_values =
             new float[] { 60, 62.5f, 67.5f, 75, 85, 89, 92, 95, 97, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100 };
@@ -468,11 +468,11 @@ public class GameConstants
 
 
         public static float[] C3T1_health_upgrade_values =
-            new float[] { 200, 225, 255, 290, 330, 375, 425, 480, 540, 605, 675, 850, 630, 715, 795, 890, 990, 1090, 1190, 1290, 1390 };
+            new float[] { 200, 225, 255, 290, 330, 375, 425, 480, 540, 605, 630, 675, 715, 795, 890, 990, 1090, 1190, 1290, 1390 };
 
 
         public static float[] C3T1_attack_upgrade_values =
-            new float[] { 60, 75, 95, 120, 150, 185, 225, 270, 320, 375, 635, 700, 770, 845, 925, 1010 };
+            new float[] { 60, 75, 95, 120, 150, 185, 225, 270, 320, 375, 635, 700, 770, 845, 925, 1010, 1100, 1195, 1295, 1400 };
 
         public static float[] C3T1_attackrate_upgrade_values =
             new float[] { 7.5f, 7.35f, 7.15f, 6.85f, 6.1f, 5.5f, 5.1f, 4.8f, 4.5f, 4.45f, 4.4f, 4.3f, 4.2f, 4.1f, 4, 4, 4, 4, 4, 4 };

@@ -135,10 +135,6 @@ public class LaserController1 : MonoBehaviour
             trailStartWidth = .3f;
             trailEndWidth = .2f;
         }
-
-
-		// This overrides every branch above, so Speed always ends at 400 whatever the type.
-		Speed = 400;
     }
 
 

@@ -29,8 +29,8 @@ public class RoboController : TroopController
     public override void SetTroopInfo(TroopInfo info)
     {
         base.SetTroopInfo(info);
-        // The shadow tint is set again each time the info is set, so a reused pooled unit can
-        // change side.
+        // The shadow is shown and tinted again each time the info is set, so a reused pooled unit
+        // can change side.
         SetShadowColor(info.is_player);
 
         throwEffect = GetComponentInChildren<ThrowObject>();
@@ -47,6 +47,7 @@ public class RoboController : TroopController
     {
         if (ShadowRenderer)
         {
+            ShadowRenderer.gameObject.SetActive(true);
             if (isPlayer)
             {
                 Color c = Color.green;
@@ -150,8 +151,8 @@ public class RoboController : TroopController
 
     void BlackOnDeath()
     {
-        // Assigning .material gives each renderer its own instance, and a pooled unit keeps
-        // DamageMaterial after reuse.
+        // Assigning .material gives each renderer its own instance; TroopController.OnEnable
+        // puts the live materials back when a pooled unit is reused.
         Renderer[] r = GetComponentsInChildren<Renderer>();
         if (r != null && r.Length > 0)
         {

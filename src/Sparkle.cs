@@ -14,7 +14,7 @@ public class Sparkle : MonoBehaviour {
 	
 	public void Animate ()
 	{
-		Image.gameObject.SetActive(true);
+		Image.enabled = true;
 		
 		StartCoroutine(Flipping () );
 	}
@@ -29,7 +29,7 @@ public class Sparkle : MonoBehaviour {
 		yield return new WaitForSeconds(.1f);
 		// Scale is reset to 1 before the image is shown again.
 		Image.transform.localScale = new Vector3(.54f,.54f,.54f);
-		Image.gameObject.SetActive(false);
+		Image.enabled = false;
 		yield return new WaitForSeconds(.1f);
 		Image.transform.localScale = new Vector3(1f,1f,1f);
 		yield return new WaitForSeconds(2);

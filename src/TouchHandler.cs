@@ -116,8 +116,8 @@ public abstract class TouchHandler : MonoBehaviour
             // Touch has end
             if(touchStarted==true || touchIsMoving==true)
             {
-                ResetAllVarOnTouchEnd();
                 OnTouchEnd(currMousePos, duration,touchType);
+                ResetAllVarOnTouchEnd();
             }
         }
     }

@@ -16,11 +16,21 @@ public class TroopController : MonoBehaviour {
 	public Transform TargetPoint;
 	public float WalkSpeed = 3f;
 	public bool IsMoving;
+	Renderer[] renderers;
+	Material[] liveMaterials;
 
 	protected void OnEnable() {
 		health = GetComponent<HealthController>();
 		t_sound = GetComponent<AudioSource>();
 		IsMoving = false;
+		// A unit taken again from the pool gets back the materials its death blackened.
+		if (liveMaterials == null) {
+			renderers = GetComponentsInChildren<Renderer>(true);
+			liveMaterials = System.Array.ConvertAll(renderers, r => r.sharedMaterial);
+		} else {
+			for (int i = 0; i < renderers.Length; i++)
+				renderers[i].sharedMaterial = liveMaterials[i];
+		}
 	}
 
 	void Update() {

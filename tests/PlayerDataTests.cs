@@ -29,7 +29,7 @@ public class PlayerDataTests
 		Assert.Equal(new[] { 1, 0, 0, 0 }, p.EpisodeUnlockStatus);
 		Assert.Equal((4, 1), (CommonMethods.GetDefaultTroopInfo(7, 2).current_upgrade_level, CommonMethods.GetDefaultTroopInfo(7, 1).current_upgrade_level));
 		foreach (TroopInfo t in GameConstants.TroopsData.Troops)
-			for (int level = 1; level <= 5; level++)
+			for (int level = 1; level <= (t.category_type == GameConstants.TroopCategoryType.Category7 ? GameConstants.MaxGunUpgradeLevel : GameConstants.MaxTroopUpgradeLevel); level++)
 			{
 				int c = (int)t.category_type;
 				float[] Table(string n) => (float[])typeof(GameConstants.UpgradeData).GetField("C" + c + "T" + t.troop_type + "_" + n).GetValue(null);

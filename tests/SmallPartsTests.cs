@@ -21,8 +21,10 @@ public class SmallPartsTests
 	public void MenuSparkleFlyDemoAndPointerMove()
 	{
 		using TestHost host = new TestHost();
-		Assert.Contains("Sparkle [Untagged] active\n  position (0, 0, 0) rotation (0, 0, 0) scale (1, 1, 1)", host.Run("show Sparkle").Replace("\r", ""));
-		Assert.Contains("Sparkle [Untagged] inactive\n  position (0, 0, 0) rotation (0, 0, 0) scale (0.54, 0.54, 0.54)", host.Run("wait 0.2", "show Sparkle").Replace("\r", ""));
+		string shown = "Sparkle [Untagged] active\n  position (0, 0, 0) rotation (0, 0, 0) scale (1, 1, 1)\n  image - color (1, 1, 1, 1) fill 1";
+		Assert.Contains(shown + "\n", host.Run("show Sparkle").Replace("\r", ""));
+		Assert.Contains(shown + " (hidden)\n", host.Run("wait 0.2", "show Sparkle").Replace("\r", ""));
+		Assert.Contains(shown + "\n", host.Run("wait 2", "show Sparkle").Replace("\r", ""));
 		Transform fly = Find("FlyDemo"), pointer = Find("Pointer"), cam = Camera.main.transform;
 		float zLo = 1, zHi = -1, yLo = 9, yHi = -9;
 		for (int i = 0; i < 200; i++)
@@ -58,7 +60,7 @@ public class SmallPartsTests
 		Assert.Contains(string.Format("DeviceInfo: ShaderLevel: {0} / FillRate: {1} / V-Ram: {2} / CPUs: {3} / ",
 			SystemInfo.graphicsShaderLevel, SystemInfo.graphicsPixelFillrate, SystemInfo.graphicsMemorySize, SystemInfo.processorCount), host.Run("show"));
 		GameObject effect = null;
-		for (int i = 0; i < 600 && !effect; i++) { Engine.Step(); effect = GameObject.Find("HitEffect"); }
+		for (int i = 0; i < 600 && !effect; i++) { Engine.Step(); effect = GameObject.Find("HitEffect(Clone)"); }
 		Assert.True(effect && effect.transform.parent == null && effect.GetComponent<destroyAfter>());
 		Engine.Run(1.4f);
 		Assert.True(effect);
@@ -104,7 +106,7 @@ public class SmallPartsTests
 		protected override void OnTouchStart(Vector3 p, ScreenTouchType t) { Events.Add("start " + p.x); }
 		protected override void OnTouchMoved(Vector3 p, Vector3 d, float duration, ScreenTouchType t) { Events.Add("moved " + p.x + " " + d.x + " " + t); }
 		protected override void OnTouchLong() { Events.Add("long"); }
-		protected override void OnTouchEnd(Vector3 p, float duration, ScreenTouchType t) { Events.Add("end " + p.x); }
+		protected override void OnTouchEnd(Vector3 p, float duration, ScreenTouchType t) { Events.Add("end " + p.x + " " + t); }
 	}
 
 	[Fact]
@@ -113,10 +115,10 @@ public class SmallPartsTests
 		using TestHost host = new TestHost();
 		Touch touch = new GameObject("Touch").AddComponent<Touch>();
 		host.Run("mouse 100 50 down", "wait 0.4", "mouse 115 50 down", "wait 0.2", "mouse 110 50 down", "wait 0.5", "mouse 110 50 up", "wait 0.1");
-		Assert.Equal(new[] { "start 100", "moved 115 15 TouchNormal", "long", "moved 110 -5 TouchLong", "end 110" }, touch.Events);
+		Assert.Equal(new[] { "start 100", "moved 115 15 TouchNormal", "long", "moved 110 -5 TouchLong", "end 110 TouchLong" }, touch.Events);
 		touch.Events.Clear();
 		host.Run("mouse 100 50 down", "wait 0.1", "mouse 125 50 down", "wait 0.6", "mouse 100 50 down", "wait 0.1", "mouse 100 50 up", "wait 0.1");
-		Assert.Equal(new[] { "start 100", "moved 125 25 TouchNormal", "long", "moved 100 -25 TouchLong", "end 100" }, touch.Events);
+		Assert.Equal(new[] { "start 100", "moved 125 25 TouchNormal", "long", "moved 100 -25 TouchLong", "end 100 TouchLong" }, touch.Events);
 	}
 
 	[Fact]

@@ -202,10 +202,10 @@ public class TroopTests
 	public void AtNoHealthAUnitDiesBlackenedWithItsRidersAndGoesBackToThePool()
 	{
 		using TestHost host = Battle();
-		host.Run("wait 1", "tap PlayerBear getHitWithDamage 199", "tap EnemyCommando getHitWithDamage 9999", "wait 0.1");
+		host.Run("wait 1", "tap PlayerBear getHitWithDamage 199", "tap EnemyCommando getHitWithDamage 9999", "tap EnemyRobot getHitWithDamage 9999", "wait 0.1");
 		Assert.False(Get<HealthController>("PlayerBear").IsDead);
 		host.Run("tap PlayerBear getHitWithDamage 1", "wait 0.1");
-		foreach (string n in new[] { "PlayerBear", "EnemyCommando" })
+		foreach (string n in new[] { "PlayerBear", "EnemyCommando", "EnemyRobot" })
 		{
 			Assert.Contains("Death=True", host.Run("show " + n));
 			Assert.False(Get<Collider>(n).enabled || AI(n).AIActivated);
@@ -220,6 +220,26 @@ public class TroopTests
 		Assert.DoesNotContain("unit EnemyCommando ", show);
 		Assert.DoesNotContain("unit PlayerBear ", show);
 		Assert.DoesNotContain(riders, r => r.activeInHierarchy);
+		Obj("EnemyRobot").SetActive(true);
+		Assert.Equal(Color.white, Obj("EnemyRobot").transform.Find("Model").GetComponent<Renderer>().material.color);
+	}
+
+	[Fact]
+	public void APooledLaserShotThatHitsNothingGoesBackToThePoolAfterItsTimeOutEachTime()
+	{
+		using TestHost host = Battle();
+		string laser = Obj("PlayerRobot").GetComponentInChildren<LaserController1>().BulletPrefab[0].name;
+		Only();
+		GameObject first = null;
+		for (int i = 0; i < 2; i++)
+		{
+			GameObject shot = PoolingSystem.Instance.InstantiateAPS(laser, new Vector3(0, 50, -100), Quaternion.identity);
+			Assert.Same(first ??= shot, shot);
+			host.Run("wait 4.9");
+			Assert.True(shot.activeSelf);
+			host.Run("wait 0.2");
+			Assert.False(shot.activeSelf);
+		}
 	}
 
 	[Fact]

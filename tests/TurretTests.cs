@@ -165,6 +165,9 @@ public class TurretTests
 		Assert.InRange(t.ReloadingProgressBar.fillAmount, 0.3f, 0.7f);
 		Assert.Equal(t.ReloadingProgressBar.fillAmount * 10, t.AmmoBar.value, 3);
 		Assert.True(t.Reloading.activeSelf);
+		float filled = t.Ammo;
+		host.Run("key Space", "wait 0.1");
+		Assert.True(t.Ammo > filled);
 		Assert.Contains("HUD/AmmoTxt: 10/10", host.Run("wait 3", "show"));
 		Assert.False(t.Reloading.activeSelf);
 		Assert.Equal(Color.white, t.AmmoImg.color);
