@@ -17,7 +17,7 @@ public class BearAIController : TroopAIController, MaleeAIController, SoldierAIC
 	{
         base.Start();
 
-		this.troop = (BearController) this.GetComponent<BearController>();
+		this.troop = this.GetComponent<BearController>();
 		this.info = this.troop.info;
 		this.troop.Idle();
 
@@ -132,6 +132,6 @@ public class BearAIController : TroopAIController, MaleeAIController, SoldierAIC
 	}
 
 	public void StopCrouch() {
-		((SoldierController)(object)this.troop).EnableCrouch( false );
+		((SoldierController)this.troop).EnableCrouch( false );
 	}
 }

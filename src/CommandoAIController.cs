@@ -15,8 +15,8 @@ public class CommandoAIController : TroopAIController, MaleeAIController, Soldie
     void Start()
     {
         base.Start();
-        troop = (CommandoController)this.GetComponent<CommandoController>();
-        Commando = (CommandoController)this.GetComponent<CommandoController>();
+        troop = this.GetComponent<CommandoController>();
+        Commando = this.GetComponent<CommandoController>();
         info = troop.info;
         troop.Idle();
         if (TestMode)

@@ -21,10 +21,10 @@ public class GunsScreenController : MonoBehaviour
 	public void OnBackPressed()
 	{
 	
-		UGUI_SingeltonBase<MainMenuManager>.Instance.OnBackButtonPressed ();
-		UGUI_SingeltonBase<MainMenuManager>.Instance.showTapdaq ();
+		MainMenuManager.Instance.OnBackButtonPressed ();
+		MainMenuManager.Instance.showTapdaq ();
 
-		UGUI_SingeltonBase<MainMenuManager>.Instance.GunsMenu.SetActive (false);
+		MainMenuManager.Instance.GunsMenu.SetActive (false);
 	}
 	public void setGemsText()
 	{
@@ -86,17 +86,17 @@ public class GunsScreenController : MonoBehaviour
 		switch (index) {
 		case 0:
 			InAppHandler.PurchaseEpic (GunItems [index].OnEpicPurchased, "swobgun1");
-			SingeltonBase<GAManager>.Instance.LogDesignEvent ("EpicScreen:MachineGun:InappPressed");
+			GAManager.Instance.LogDesignEvent ("EpicScreen:MachineGun:InappPressed");
 			break;
 		case 1:
 			InAppHandler.PurchaseEpic (GunItems [index].OnEpicPurchased, "swobgun2");
 			playButtonOpenSound ();
-			SingeltonBase<GAManager>.Instance.LogDesignEvent ("EpicScreen:RocketLauncher:InappPressed");
+			GAManager.Instance.LogDesignEvent ("EpicScreen:RocketLauncher:InappPressed");
 			break;
 		case 2:
 			InAppHandler.PurchaseEpic (GunItems [index].OnEpicPurchased, "swobgun3");
 			playButtonOpenSound ();
-			SingeltonBase<GAManager>.Instance.LogDesignEvent ("EpicScreen:TeslaGun:InappPressed");
+			GAManager.Instance.LogDesignEvent ("EpicScreen:TeslaGun:InappPressed");
 			break;
 		default:
 			break;

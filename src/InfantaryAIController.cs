@@ -86,7 +86,7 @@ public class InfantaryAIController : TroopAIController, SoldierAIController {
 
 	protected override IEnumerator StartShooting (float firingDuration) {
 
-		(troop as SoldierController).StopMovement ();
+		troop.StopMovement ();
 
 		IsShooting = true;
 		float time = 0;
@@ -94,7 +94,7 @@ public class InfantaryAIController : TroopAIController, SoldierAIController {
 		// four volleys in all. A zero attack_rate would never advance time.
 		while (time < firingDuration) {
 			if (HasTarget ()) {
-				(troop as SoldierController).StartFiring ();
+				troop.StartFiring ();
 				yield return new WaitForSeconds (info.attack_rate);
 			} else {
 				IsShooting = false;
@@ -107,7 +107,7 @@ public class InfantaryAIController : TroopAIController, SoldierAIController {
 		}
 		IsShooting = false;
 
-		(troop as SoldierController).StopFiring ();
+		troop.StopFiring ();
 	}
 
 	protected override void LookAtFunc () {
@@ -143,7 +143,7 @@ public class InfantaryAIController : TroopAIController, SoldierAIController {
 
 	protected override bool StartMovementTowardTarget (float time) {
 		
-		((SoldierController)troop).StartMovement ();
+		troop.StartMovement ();
 
 		return true;
 

@@ -175,7 +175,7 @@ public class RoboAIController : TroopAIController, MaleeAIController, SoldierAIC
 	protected override bool StartMovementTowardTarget (float time) {
 
 		isRuning=true;
-		((RoboController)troop).StartMovement ();
+		troop.StartMovement ();
 
 		return true;
 

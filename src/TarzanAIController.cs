@@ -134,7 +134,7 @@ public class TarzanAIController : TroopAIController, MaleeAIController, SoldierA
 
 	protected override bool StartMovementTowardTarget (float time) {
 		
-		((SpecialController)troop).StartMovement ();
+		troop.StartMovement ();
 		
 		return true;
 		
