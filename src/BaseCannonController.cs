@@ -20,27 +20,27 @@ public class BaseCannonController : MonoBehaviour
 	{
 		// Spawns the first prefab only; Rocket must hold at least one entry. The spawn takes this
 		// transform's local rotation, but LookAt below re-aims it at the target anyway.
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(Rocket[0], base.transform.position, base.transform.localRotation);
-		gameObject.transform.LookAt(target);
+		GameObject shot = Instantiate(Rocket[0], transform.position, transform.localRotation);
+		shot.transform.LookAt(target);
 		// One force impulse along the new forward, so launch speed scales with Speed and the
 		// rocket's Rigidbody mass. No Rigidbody on the prefab throws here.
-		gameObject.GetComponent<Rigidbody>().AddForce(gameObject.transform.forward * Speed);
-		Rocket component = gameObject.gameObject.GetComponent<Rocket>();
-		component.damage = damage;
-		component.TargetTag = targetTag;
+		shot.GetComponent<Rigidbody>().AddForce(shot.transform.forward * Speed);
+		Rocket rocket = shot.GetComponent<Rocket>();
+		rocket.damage = damage;
+		rocket.TargetTag = targetTag;
 		// Only under a TroopController is a source recorded. Collisions with the owning troop or
 		// ship body are ignored so a rocket does not hit its own shooter at spawn.
-		if (base.GetComponentInParent<TroopController>())
+		if (GetComponentInParent<TroopController>())
 		{
-			component.source = base.GetComponentInParent<TroopController>().gameObject.transform;
+			rocket.source = GetComponentInParent<TroopController>().gameObject.transform;
 		}
-		if (base.GetComponentInParent<TroopController>())
+		if (GetComponentInParent<TroopController>())
 		{
-			Physics.IgnoreCollision(gameObject.GetComponent<Collider>(), base.GetComponentInParent<TroopController>().gameObject.GetComponent<Collider>());
+			Physics.IgnoreCollision(shot.GetComponent<Collider>(), GetComponentInParent<TroopController>().gameObject.GetComponent<Collider>());
 		}
-		if (base.GetComponentInParent<ShipController>())
+		if (GetComponentInParent<ShipController>())
 		{
-			Physics.IgnoreCollision(gameObject.GetComponent<Collider>(), base.GetComponentInParent<ShipController>().gameObject.GetComponent<Collider>());
+			Physics.IgnoreCollision(shot.GetComponent<Collider>(), GetComponentInParent<ShipController>().gameObject.GetComponent<Collider>());
 		}
 	}
 

@@ -78,7 +78,7 @@ public class BaseCannonFire : TroopController
 
 	private bool isFiring;
 
-	private string opponent = "Enemy";
+	private string opponent = GameConstants.TAGS.ENEMY;
 
 	private void Start()
 	{
@@ -86,7 +86,7 @@ public class BaseCannonFire : TroopController
 		{
 			anim = GetComponent<Animator>();
 		}
-		intialRotation = base.transform.eulerAngles;
+		intialRotation = transform.eulerAngles;
 		AimImg = aim.GetComponent<Image>();
 		AmmoTxt.text = Ammo + "/" + IntialAmmoAmmount;
 	}
@@ -103,7 +103,7 @@ public class BaseCannonFire : TroopController
 		{
 			Fire();
 		}
-		if ((bool)Camera)
+		if (Camera)
 		{
 			// Casts through the viewport centre (0.5, 0.5), so the target is whatever sits under
 			// the crosshair. When nothing is hit, the previous target is kept.
@@ -112,7 +112,7 @@ public class BaseCannonFire : TroopController
 			{
 				target = hitInfo.point;
 				targetObj = hitInfo.transform;
-				if ((bool)aim)
+				if (aim)
 				{
 					aim.transform.position = Camera.WorldToScreenPoint(target);
 					// Red and growing toward 1.5 scale over an opponent, green and easing back to
@@ -144,17 +144,17 @@ public class BaseCannonFire : TroopController
 			isReloading = true;
 			Reloading.SetActive(true);
 			CommonMethods.getSoundManager().playSound(info.category_type, info.troop_type - 1, GameConstants.TroopSoundType.Walk, t_sound);
-			float time2 = 0f;
+			float elapsed = 0f;
 			Ammo = 0f;
 			AmmoTxt.text = (int)Ammo + "/" + IntialAmmoAmmount;
 			ReloadingProgressBar.fillAmount = 0f;
-			Color c2 = Color.white;
-			c2.a = 0.35f;
-			AmmoImg.color = c2;
+			Color c = Color.white;
+			c.a = 0.35f;
+			AmmoImg.color = c;
 			// Refills in 0.05 s steps over attack_rate seconds. Example: 10 rounds over 2 s adds
 			// 10/2/20 = 0.25 per step, 40 steps. Ammo is then set to the full amount, so float
 			// drift cannot leave it short.
-			while (time2 < info.attack_rate)
+			while (elapsed < info.attack_rate)
 			{
 				float avg = IntialAmmoAmmount / info.attack_rate;
 				Ammo += avg / 20f;
@@ -162,7 +162,7 @@ public class BaseCannonFire : TroopController
 				AmmoBar.value = Ammo;
 				AmmoTxt.text = (int)Ammo + "/" + IntialAmmoAmmount;
 				yield return new WaitForSeconds(0.05f);
-				time2 += 0.05f;
+				elapsed += 0.05f;
 			}
 			Ammo = IntialAmmoAmmount;
 			AmmoBar.value = Ammo;
@@ -181,20 +181,19 @@ public class BaseCannonFire : TroopController
 		base.SetTroopInfo(info);
 		// In multiplayer the master client aims at "Enemy" and the other side at "Player", so each
 		// side hits the opposite tag.
-		if (GameConstants.GameType == GameConstants.GAME_TYPE.Multiplayer && (bool)UnityEngine.Object.FindObjectOfType<MultiplayerController>())
+		if (GameConstants.GameType == GameConstants.GAME_TYPE.Multiplayer && FindObjectOfType<MultiplayerController>())
 		{
-			opponent = (UnityEngine.Object.FindObjectOfType<MultiplayerController>().IsMasterClient() ? "Enemy" : "Player");
+			opponent = FindObjectOfType<MultiplayerController>().IsMasterClient() ? GameConstants.TAGS.ENEMY : GameConstants.TAGS.PLAYER;
 		}
 	}
 
 	public void HideAllGuns(GameObject[] models)
 	{
-		GameObject[] gunModels = models;
-		foreach (GameObject gameObject in gunModels)
+		foreach (GameObject model in models)
 		{
-			if ((bool)gameObject)
+			if (model)
 			{
-				gameObject.SetActive(false);
+				model.SetActive(false);
 			}
 		}
 	}
@@ -269,7 +268,7 @@ public class BaseCannonFire : TroopController
 			ispressed = false;
 			yield break;
 		}
-		if ((bool)MuzzelEffect)
+		if (MuzzelEffect)
 		{
 			MuzzelEffect.SetActive(true);
 			// Shows the muzzle flash for 0.2 s; MuzzleDelay turns it off by name.
@@ -279,28 +278,25 @@ public class BaseCannonFire : TroopController
 		AmmoBar.value = Ammo;
 		AmmoTxt.text = (int)Ammo + "/" + IntialAmmoAmmount;
 		StartCoroutine(AnimateFireBtn());
-		BaseCannonController[] projectile = Projectile;
 		// Only emitters whose object is active in the hierarchy fire, which is how the selected
 		// gun's projectile type is chosen.
-		foreach (BaseCannonController baseCannonController in projectile)
+		foreach (BaseCannonController baseCannonController in Projectile)
 		{
-			if (((Component)baseCannonController).gameObject.activeInHierarchy)
+			if (baseCannonController.gameObject.activeInHierarchy)
 			{
 				baseCannonController.FireRocket(target, opponent, info.attack_damage, 100f);
 			}
 		}
-		LightningBoltController[] projectileArrow = ProjectileArrow;
-		foreach (LightningBoltController lightningBoltController in projectileArrow)
+		foreach (LightningBoltController lightningBoltController in ProjectileArrow)
 		{
-			if (((Component)lightningBoltController).gameObject.activeInHierarchy)
+			if (lightningBoltController.gameObject.activeInHierarchy)
 			{
 				lightningBoltController.ShootArrow(target, opponent, info.attack_damage);
 			}
 		}
-		LaserController1[] bullets = Bullets;
-		foreach (LaserController1 laserController in bullets)
+		foreach (LaserController1 laserController in Bullets)
 		{
-			if (((Component)laserController).gameObject.activeInHierarchy)
+			if (laserController.gameObject.activeInHierarchy)
 			{
 				laserController.FireBullet(target, info.attack_damage, 100f, opponent);
 			}
@@ -309,23 +305,23 @@ public class BaseCannonFire : TroopController
 		{
 			// MachineGun is indexed by upgrade level minus one for levels 1 to 4; level 5 only
 			// shakes.
-			if (info.current_upgrade_level < 5)
+			if (info.current_upgrade_level < GameConstants.MaxGunUpgradeLevel)
 			{
 				iTween.RotateBy(MachineGun[info.current_upgrade_level - 1], iTween.Hash("z", 10f, "looptype", iTween.LoopType.none));
-				iTween.ShakePosition(base.gameObject, new Vector3(0f, 0f, 0.5f), 0.2f);
+				iTween.ShakePosition(gameObject, new Vector3(0f, 0f, 0.5f), 0.2f);
 			}
-			else if (info.current_upgrade_level == 5)
+			else if (info.current_upgrade_level == GameConstants.MaxGunUpgradeLevel)
 			{
-				iTween.ShakePosition(base.gameObject, new Vector3(0f, 0f, 0.5f), 0.2f);
+				iTween.ShakePosition(gameObject, new Vector3(0f, 0f, 0.5f), 0.2f);
 			}
 		}
 		else if (GameConstants.PLAYER_DATA.SelectedGun == 2)
 		{
-			iTween.ShakePosition(base.gameObject, new Vector3(0f, 0f, 1f), 0.2f);
+			iTween.ShakePosition(gameObject, new Vector3(0f, 0f, 1f), 0.2f);
 		}
 		else
 		{
-			iTween.ShakePosition(base.gameObject, new Vector3(0f, 0f, 1f), 0.2f);
+			iTween.ShakePosition(gameObject, new Vector3(0f, 0f, 1f), 0.2f);
 		}
 		CommonMethods.getSoundManager().playSound(info.category_type, info.troop_type - 1, GameConstants.TroopSoundType.Attack, t_sound);
 		// Cooldown between shots per gun: 0.2 s, 0.5 s, else 0.7 s.
@@ -352,12 +348,12 @@ public class BaseCannonFire : TroopController
 
 	public void OnFinish()
 	{
-		base.transform.eulerAngles = intialRotation;
+		transform.eulerAngles = intialRotation;
 	}
 
 	public void MuzzleDelay()
 	{
-		if ((bool)MuzzelEffect)
+		if (MuzzelEffect)
 		{
 			MuzzelEffect.SetActive(false);
 		}

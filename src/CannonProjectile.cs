@@ -54,11 +54,11 @@ public class CannonProjectile : MonoBehaviour
 				KillObject();
 			}
 		}
-		else if (target.gameObject.CompareTag("Land"))
+		else if (target.gameObject.CompareTag(GameConstants.TAGS.TAG_GROUND))
 		{
 			// Snaps to ground height so the hit effect appears on the ground rather than where the
 			// collider was entered.
-			transform.position = new Vector3(base.transform.position.x, 0f, base.transform.position.z);
+			transform.position = new Vector3(transform.position.x, 0f, transform.position.z);
 			Impact(target);
 		}
 	}
