@@ -23,16 +23,16 @@ public class CarpetBombingController : MonoBehaviour {
         for (int i = 0; i < amount; i++)
         {
             // Only Bomb[0] is ever spawned, so the array needs at least one entry.
-            GameObject Bombs = Instantiate(Bomb[0], transform.position, transform.localRotation) as GameObject;
-            if (Bombs)
+            GameObject bomb = Instantiate(Bomb[0], transform.position, transform.localRotation);
+            if (bomb)
             {
-                Projectile projectile = Bombs.GetComponentInChildren<Projectile>();
+                Projectile projectile = bomb.GetComponentInChildren<Projectile>();
                 // target.parent must exist, because its tag marks which side the bomb may hit.
                 projectile.setTargetTag(target.parent.tag);
-                ProjectileDamage projectileDamage = Bombs.GetComponent<ProjectileDamage>();
+                ProjectileDamage projectileDamage = bomb.GetComponent<ProjectileDamage>();
                 if (projectileDamage)
                 {
-                    projectileDamage.Projectile = Bombs.transform;
+                    projectileDamage.Projectile = bomb.transform;
                     // The target position is taken when each bomb spawns, so later bombs aim where
                     // the target has moved to.
                     projectileDamage.Target = target.position;
@@ -44,7 +44,7 @@ public class CarpetBombingController : MonoBehaviour {
             }
             if (IgnoreCollision)
             {
-                Physics.IgnoreCollision(Bombs.GetComponent<Collider>(), IgnoreCollision.GetComponent<Collider>());
+                Physics.IgnoreCollision(bomb.GetComponent<Collider>(), IgnoreCollision.GetComponent<Collider>());
             }
             yield return new WaitForSeconds(0.2f);
         }

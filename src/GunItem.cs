@@ -130,9 +130,9 @@ public class GunItem : MonoBehaviour {
 			GAManager.Instance.LogDesignEvent ("EpicScreen:" + info.name + ":BuySuccess");
 			// The balance is captured before subtracting so the counter can animate from the old
 			// value to the new one.
-			float previousTxt = GameConstants.PLAYER_DATA.PlayerGems;
+			float previousGems = GameConstants.PLAYER_DATA.PlayerGems;
 			GameConstants.PLAYER_DATA.SubtractGems((int)price);
-			StartCoroutine(animaterCoins(CurrentGems, GameConstants.PLAYER_DATA.PlayerGems, previousTxt));
+			StartCoroutine(animaterCoins(CurrentGems, GameConstants.PLAYER_DATA.PlayerGems, previousGems));
 			// Setting the unlock state before SetTroopData lets the refresh show the Select button
 			// instead of Buy.
 			CommonMethods.UpdateTroopUnlockState( CommonMethods.ComputeUnlockKey((int)info.category_type, info.troop_type), 1 );
@@ -181,8 +181,8 @@ public class GunItem : MonoBehaviour {
 			CommonMethods.SavePlayerData (GameConstants.PLAYER_DATA);
 	}
 
-	public IEnumerator animaterCoins(Text text,float id , float prev){
-		CommonMethods.AnimateTextWithSound (this, text, prev, id, 2);
+	public IEnumerator animaterCoins(Text text,float current , float prev){
+		CommonMethods.AnimateTextWithSound (this, text, prev, current, 2);
 		yield return null;
 	}
 

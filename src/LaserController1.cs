@@ -31,20 +31,20 @@ public class LaserController1 : MonoBehaviour
 
 		// Only the first prefab is ever used; the pooled instance may carry velocity from its last
 		// use, hence the reset below.
-		ConstantForce tmp = (ConstantForce)PoolingSystem.Instance.InstantiateAPS(BulletPrefab[0].name, this.transform.position, this.transform.rotation).GetComponent<ConstantForce>();
+		ConstantForce bulletForce = PoolingSystem.Instance.InstantiateAPS(BulletPrefab[0].name, this.transform.position, this.transform.rotation).GetComponent<ConstantForce>();
 
-        tmp.GetComponent<Rigidbody>().velocity = Vector3.zero;
-        tmp.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
+        bulletForce.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        bulletForce.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 
 
         // relativeForce keeps pushing every physics step along the bullet's own forward axis, on
         // top of the one-off AddForce impulse.
-        tmp.relativeForce = new Vector3(0, 0, Speed);
+        bulletForce.relativeForce = new Vector3(0, 0, Speed);
         // Aim must happen before AddForce, which reads transform.forward.
-        tmp.transform.LookAt(target);
-        tmp.GetComponent<Rigidbody>().AddForce(tmp.transform.forward * Speed);
+        bulletForce.transform.LookAt(target);
+        bulletForce.GetComponent<Rigidbody>().AddForce(bulletForce.transform.forward * Speed);
 
-        Bullet bullet = (Bullet)tmp.gameObject.GetComponent<Bullet>();
+        Bullet bullet = bulletForce.GetComponent<Bullet>();
 
         if (bullet)
         {
@@ -67,7 +67,7 @@ public class LaserController1 : MonoBehaviour
         {
             if (GetComponent<TroopController>() && GetComponentInParent<TroopController>().gameObject.GetComponent<Collider>())
                 GetComponentInParent<TroopController>().gameObject.GetComponent<Collider>().enabled = false;
-            Physics.IgnoreCollision(tmp.GetComponent<Collider>(), GetComponentInParent<TroopController>().gameObject.GetComponent<Collider>());
+            Physics.IgnoreCollision(bulletForce.GetComponent<Collider>(), GetComponentInParent<TroopController>().gameObject.GetComponent<Collider>());
 
         }
         catch (Exception) { }

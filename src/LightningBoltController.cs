@@ -18,17 +18,17 @@ public class LightningBoltController : MonoBehaviour
 	
 	public void ShootArrow(Vector3 target,String targetTag, float damage)
 	{
-		GameObject tmp = (GameObject)Instantiate(Arrows[0], this.transform.position, this.transform.localRotation);
-		if(tmp)
+		GameObject arrow = Instantiate(Arrows[0], this.transform.position, this.transform.localRotation);
+		if(arrow)
 		{
 			// Assumes a Projectile exists somewhere in the arrow's children.
-			Projectile projectileScript = tmp.GetComponentInChildren<Projectile>();
+			Projectile projectileScript = arrow.GetComponentInChildren<Projectile>();
 			projectileScript.setTargetTag(targetTag);
 
-			ProjectileDamage bullet = (ProjectileDamage)tmp.GetComponent<ProjectileDamage>();
+			ProjectileDamage bullet = arrow.GetComponent<ProjectileDamage>();
 			if (bullet)
 			{
-				bullet.Projectile = tmp.transform;
+				bullet.Projectile = arrow.transform;
 				bullet.Target = target;
 				bullet.TargetTag = targetTag;
 				bullet.damage = damage;
@@ -39,28 +39,28 @@ public class LightningBoltController : MonoBehaviour
 				bullet.gravity =gravity;
 				bullet.shoot();
 			}
-			MagicBallDamage bullet1 = (MagicBallDamage)tmp.GetComponent<MagicBallDamage>();
-			if (bullet1)
+			MagicBallDamage magicBall = arrow.GetComponent<MagicBallDamage>();
+			if (magicBall)
 			{
-				bullet1.Projectile = tmp.transform;
-				bullet1.Target = target;
-				bullet1.TargetTag = targetTag;
-				bullet1.damage = damage;
-				bullet1.IsActivated = true;
-				bullet1.firingAngle =firingAngle;
-				bullet1.gravity =gravity;
+				magicBall.Projectile = arrow.transform;
+				magicBall.Target = target;
+				magicBall.TargetTag = targetTag;
+				magicBall.damage = damage;
+				magicBall.IsActivated = true;
+				magicBall.firingAngle =firingAngle;
+				magicBall.gravity =gravity;
 				// shoot runs before source is assigned, so shoot itself sees the old source.
-				bullet1.shoot();
+				magicBall.shoot();
 				if (GetComponentInParent<TroopController>())
 				{
-					bullet1.source = GetComponentInParent<TroopController>().gameObject.transform;
+					magicBall.source = GetComponentInParent<TroopController>().gameObject.transform;
 				}
-				GreatZeuslightingmaker temp = GetComponent<GreatZeuslightingmaker> ();
-				if(temp)
+				GreatZeuslightingmaker lightning = GetComponent<GreatZeuslightingmaker> ();
+				if(lightning)
 				{
-					temp.target = target;
+					lightning.target = target;
 					// The coroutine runs on this controller, so disabling it stops the effect.
-					StartCoroutine(temp.Fire());
+					StartCoroutine(lightning.Fire());
 				}
 			}
 
@@ -68,7 +68,7 @@ public class LightningBoltController : MonoBehaviour
 
 			// Keeps the arrow from hitting the assigned object.
 			if( IgnoreCollision)
-		  Physics.IgnoreCollision(tmp.GetComponent<Collider>(), IgnoreCollision.GetComponent<Collider>());
+		  Physics.IgnoreCollision(arrow.GetComponent<Collider>(), IgnoreCollision.GetComponent<Collider>());
 		}
 	}
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class RenderTextureController : MonoBehaviour {
 
 	public Animator animator;
-	private float var;
+	private float randomValue;
 	void Start () {
 		// The repeat interval is drawn once at start, so each preview keeps its own fixed pace; a
 		// draw near zero makes Repeat fire almost every frame.
@@ -11,8 +11,8 @@ public class RenderTextureController : MonoBehaviour {
 	}
 	public void Repeat()
 	{
-		var = Random.value;
-		if(var >0.5f)
+		randomValue = Random.value;
+		if(randomValue >0.5f)
 		{
 			animator.SetBool("Timer",true);
 		}

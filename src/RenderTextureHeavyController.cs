@@ -3,7 +3,7 @@ using UnityEngine;
 public class RenderTextureHeavyController : MonoBehaviour {
 
 	public Animator animator;
-	private float var;
+	private float randomValue;
 	public int Type;
 	void Start () {
 		// The animator must get Type before the first Repeat, one second later, picks a pose.
@@ -16,8 +16,8 @@ public class RenderTextureHeavyController : MonoBehaviour {
 		// Attack alone. Run is never set true here.
 		animator.SetBool ("Run",false);
 		animator.SetBool ("Attack",false);
-		var = Random.value;
-		if(var >0.5f)
+		randomValue = Random.value;
+		if(randomValue >0.5f)
 		{
 			animator.SetBool("Run",false);
 		}
