@@ -152,7 +152,7 @@ public class EnvironmentSelectionController : MonoBehaviour {
         else if (EnvLoader.Environments[type].GetComponent<EpisodeInfo>().UnlockType == GameConstants.EpisodeUnlockType.TimeOut)
         {
 
-            CommonMethods.GetToast().ShowToast("Complete all previous levels to unlock this episode", ToastController.TIME.ShortDuration);
+            CommonMethods.GetToast().ShowToast(GameConstants.Messages.EpisodeNightUnlockMessage, ToastController.TIME.ShortDuration);
         }
         else if (EnvLoader.Environments[type].GetComponent<EpisodeInfo>().UnlockType == GameConstants.EpisodeUnlockType.InappBased)
         {
@@ -178,14 +178,14 @@ public class EnvironmentSelectionController : MonoBehaviour {
             GameConstants.PLAYER_DATA.EpisodeUnlockStatus[2] = 1;
             EnvLoader.Environments[2].GetComponent<EpisodeInfo>().IsLocked = false;
             UpdateLockStateUI();
-            CommonMethods.GetToast().ShowToast("Congratulations! You unlocked Environment 3 Episode.", ToastController.TIME.ShortDuration);
+            CommonMethods.GetToast().ShowToast(GameConstants.Messages.EpisodeSnowUnlocked, ToastController.TIME.ShortDuration);
         }
         else if (Episodetype == 3)
         {
             GameConstants.PLAYER_DATA.EpisodeUnlockStatus[3] = 1;
             EnvLoader.Environments[3].GetComponent<EpisodeInfo>().IsLocked = false;
             UpdateLockStateUI();
-            CommonMethods.GetToast().ShowToast("Congratulations! You unlocked Environment 4 Episode.", ToastController.TIME.ShortDuration);
+            CommonMethods.GetToast().ShowToast(GameConstants.Messages.EpisodeDesertUnlocked, ToastController.TIME.ShortDuration);
         }
         UpdateEpisodeDataUI();
     }
@@ -199,7 +199,7 @@ public class EnvironmentSelectionController : MonoBehaviour {
         // each check.
         if (!GameConstants.PLAYER_DATA.NightUnlockedToast)
         {
-            CommonMethods.GetToast().ShowToast("Congratulations! You unlocked Environment 2 Episode.", ToastController.TIME.ShortDuration);
+            CommonMethods.GetToast().ShowToast(GameConstants.Messages.EpisodeNightUnlocked, ToastController.TIME.ShortDuration);
             GameConstants.PLAYER_DATA.NightUnlockedToast = true;
         }
     }
